@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Snap.Tests
+{
+    /// <summary>
+    /// Drives the snap form as Main starts it, on this thread's message loop.
+    /// </summary>
+    public class SnapTests : IDisposable
+    {
+        private readonly snap form;
+
+        static SnapTests()
+        {
+            // The settings are saved under XDG_DATA_HOME; keep them away from the user's own.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "snap-tests-" + Guid.NewGuid()));
+        }
+
+        public SnapTests()
+        {
+            My.MySettingsProperty.Settings.ServerToPing = "127.0.0.1";
+            My.MySettingsProperty.Settings.FTPActive = "no";
+            form = new snap();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds, or fails after ten seconds.
+        /// </summary>
+        private static void Pump(Func<bool> until)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!until())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Clicks a control the way a user's click reaches its Click handlers.
+        /// </summary>
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Answers every modal dialog with the first of the buttons named, and records the title and
+        /// text of each message box it answers.
+        /// </summary>
+        private static List<string> Answer(Action action, params string[] buttons)
+        {
+            List<string> seen = new List<string>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => buttons.Contains(b.Text.Replace("&", "")));
+                        if (button == null)
+                            continue;
+                        FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text != null)
+                            seen.Add(dialog.Text + ": " + text.GetValue(dialog));
+                        button.PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in Controls(child))
+                    yield return grandchild;
+            }
+        }
+
+        [Fact]
+        public void StartFillsTheConnectionLabel()
+        {
+            Pump(() => form.connection_info.Text != "??");
+            Assert.Contains(form.connection_info.Text, new[] { "You are connected to the internet", "No internet connection found!" });
+        }
+
+        [Fact]
+        public void ScanListsAdaptersAndPingsTheServer()
+        {
+            form.Button1.PerformClick();
+            Assert.NotEmpty(form.ListBox1.Items);
+            Assert.DoesNotContain("lo [", form.ListBox1.Items.Cast<string>().First());
+            Assert.StartsWith("Host Name: " + System.Net.Dns.GetHostName(), form.LocalIP.Text);
+            Assert.StartsWith("Received packages after: 00:00:", form.PingTime.Text);
+
+            My.MySettingsProperty.Settings.ServerToPing = "no-such-host.invalid";
+            form.Button1.PerformClick();
+            Assert.Equal("Couldn't reach server: no-such-host.invalid", form.PingTime.Text);
+        }
+
+        [Fact]
+        public void SettingsFormSavesWhatIsTypedAndTheNextScanPingsIt()
+        {
+            My.MySettingsProperty.Settings.ServerToPing = "no-such-host.invalid";
+            Click(form.PictureBox2);
+            settings page = My.MyProject.Forms.settings;
+            Assert.True(page.Visible);
+            Assert.Equal("no-such-host.invalid", page.ServerToPing.Text);
+            page.ServerToPing.Text = "localhost";
+            page.FTPActive.Checked = true;
+            page.SaveButton.PerformClick();
+            Assert.True(page.IsDisposed);
+
+            My.MySettingsProperty.Settings.Reload();
+            Assert.Equal("localhost", My.MySettingsProperty.Settings.ServerToPing);
+            Assert.Equal("yes", My.MySettingsProperty.Settings.FTPActive);
+            form.Button1.PerformClick();
+            Assert.Equal("Trying to ping localhost", form.PingInfo.Text);
+            Assert.StartsWith("Received packages after:", form.PingTime.Text);
+            Assert.NotSame(page, My.MyProject.Forms.settings);
+        }
+
+        [Fact]
+        public void SaveWritesTheReportToTheChosenFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "snap-report-" + Guid.NewGuid() + ".txt");
+            form.Button1.PerformClick();
+            form.SaveLogFileDialog.FileName = path;
+            Answer(() => form.Button2.PerformClick(), "Save");
+
+            string report = File.ReadAllText(path);
+            File.Delete(path);
+            Assert.StartsWith("SNAP Scanning-result from ", report);
+            Assert.Contains(form.LocalIP.Text, report);
+            Assert.Contains((string)form.ListBox1.Items[0], report);
+            Assert.EndsWith("Pinged 127.0.0.1 and " + form.PingTime.Text, report);
+        }
+
+        [Fact]
+        public void CloseButtonClosesTheWindow()
+        {
+            Click(form.PictureBox1);
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
