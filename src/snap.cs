@@ -539,7 +539,7 @@ namespace Snap
             {
                 // Nothing is uploaded unless the user answers Yes. Choosing No leaves no file
                 // behind.
-                if (Interaction.MsgBox("Loading Log file onto FTP Server: `" + My.MySettingsProperty.Settings.FTPServer + "` do you do you agree?", MsgBoxStyle.YesNo) == MsgBoxResult.Yes)
+                if (Interaction.MsgBox("Loading Log file onto FTP Server: `" + My.MySettingsProperty.Settings.FTPServer + "` do you agree?", MsgBoxStyle.YesNo) == MsgBoxResult.Yes)
                 {
                     try
                     {
@@ -610,7 +610,8 @@ namespace Snap
             }
 
             //ping remote server
-            if (ping(My.MySettingsProperty.Settings.ServerToPing) == "faulty")
+            string ping_time = ping(My.MySettingsProperty.Settings.ServerToPing);
+            if (ping_time == "faulty")
             {
                 PingTime.Text = "Couldn't reach server: " + My.MySettingsProperty.Settings.ServerToPing;
                 PingTime.ForeColor = Color.Red;
@@ -619,10 +620,7 @@ namespace Snap
             else
             {
                 PingTime.ForeColor = Color.Black;
-                // ping() runs again here, so the time shown comes from a second round trip, not
-                // the one tested above. A server that answers the first ping but not the second
-                // shows "faulty" as the time.
-                PingTime.Text = "Received packages after: " + ping(My.MySettingsProperty.Settings.ServerToPing);
+                PingTime.Text = "Received packages after: " + ping_time;
                 // The label is a hint for the TimeSpan text. An elapsed time of 23.4567 ms prints
                 // as "00:00:00.0234567", that is, hours:minutes:seconds followed by seven
                 // fractional digits.
@@ -649,9 +647,9 @@ namespace Snap
             try
             {
                 ping_stopwatch.Start();
-                // Only an exception turns the result into "faulty". The returned success value is
-                // not read, so a ping that completes without throwing always yields a time.
-                My.MyProject.Computer.Network.Ping(server);
+                // Ping returns False, without throwing, when no reply arrives; that is "faulty" too.
+                if (!My.MyProject.Computer.Network.Ping(server))
+                    return "faulty";
                 ping_stopwatch.Stop();
                 // Elapsed.ToString gives the TimeSpan form "hh:mm:ss.fffffff", for example
                 // "00:00:00.0150000" for 15 ms.
