@@ -156,6 +156,69 @@ namespace Snap.Tests
         }
 
         [Fact]
+        public void UploadPutsTheReportOnTheFtpServer()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "snap-ftp-" + Guid.NewGuid());
+            Directory.CreateDirectory(root);
+            int port = FreePort();
+            using (System.Diagnostics.Process server = System.Diagnostics.Process.Start("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u snap -P secret -d " + root))
+            {
+                try
+                {
+                    Pump(() => Listening(port));
+                    My.MySettingsProperty.Settings.FTPActive = "yes";
+                    My.MySettingsProperty.Settings.FTPServer = "127.0.0.1:" + port;
+                    My.MySettingsProperty.Settings.FTPUser = "snap";
+                    string local = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "snap-log.txt");
+                    form.Button1.PerformClick();
+
+                    My.MySettingsProperty.Settings.FTPPassword = "wrong";
+                    Assert.Equal(new[] { "Warning: Upload failed! Either you can't connect to FTP Server or your login in invalid." },
+                        Answer(() => form.Button2.PerformClick(), "Yes", "OK").Skip(1));
+                    Assert.True(File.Exists(local));
+                    Assert.False(File.Exists(Path.Combine(root, "snap-log.txt")));
+                    File.Delete(local);
+
+                    My.MySettingsProperty.Settings.FTPPassword = "secret";
+                    Assert.Equal(new[] { "Snap: Loading Log file onto FTP Server: `127.0.0.1:" + port + "` do you agree?", "Task done: Log file uploaded successfully" },
+                        Answer(() => form.Button2.PerformClick(), "Yes", "OK"));
+                    string report = File.ReadAllText(Path.Combine(root, "snap-log.txt"));
+                    Assert.StartsWith("SNAP Scanning-result from ", report);
+                    Assert.Contains(form.LocalIP.Text, report);
+                    Assert.EndsWith("Pinged 127.0.0.1 and " + form.PingTime.Text, report);
+                    Assert.False(File.Exists(local));
+                }
+                finally
+                {
+                    server.Kill();
+                    Directory.Delete(root, true);
+                }
+            }
+        }
+
+        private static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static bool Listening(int port)
+        {
+            try
+            {
+                new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+                return true;
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
         public void CloseButtonClosesTheWindow()
         {
             Click(form.PictureBox1);
