@@ -74,6 +74,13 @@ namespace Snap.My
             set { this["ServerToPing"] = value; }
         }
 
+        [UserScopedSetting(), DefaultSettingValue("garnedex.example")]
+        public string CheckIPServer
+        {
+            get { return (string)this["CheckIPServer"]; }
+            set { this["CheckIPServer"] = value; }
+        }
+
         // Button2_Click takes the local save only for exactly "no"; any other value uploads.
         [UserScopedSetting(), DefaultSettingValue("no")]
         public string FTPActive

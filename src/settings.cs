@@ -12,6 +12,8 @@ namespace Snap
     {
         private Label _Label1;
         private TextBox _ServerToPing;
+        private Label _Label5;
+        private TextBox _CheckIPServer;
         private Label _Label2;
         private TextBox _FTPServer;
         private Label _Label3;
@@ -51,6 +53,32 @@ namespace Snap
 
             [System.Diagnostics.DebuggerNonUserCode(), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set { _ServerToPing = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the Label5.
+        /// </summary>
+        /// <value>The Label5.</value>
+        internal virtual Label Label5
+        {
+            [System.Diagnostics.DebuggerNonUserCode()]
+            get { return _Label5; }
+
+            [System.Diagnostics.DebuggerNonUserCode(), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            set { _Label5 = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the CheckIPServer.
+        /// </summary>
+        /// <value>The CheckIPServer.</value>
+        internal virtual TextBox CheckIPServer
+        {
+            [System.Diagnostics.DebuggerNonUserCode()]
+            get { return _CheckIPServer; }
+
+            [System.Diagnostics.DebuggerNonUserCode(), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            set { _CheckIPServer = value; }
         }
 
         /// <summary>
@@ -173,6 +201,7 @@ namespace Snap
         private void settings_Load(object sender, EventArgs e)
         {
             ServerToPing.Text = My.MySettingsProperty.Settings.ServerToPing;
+            CheckIPServer.Text = My.MySettingsProperty.Settings.CheckIPServer;
             FTPServer.Text = My.MySettingsProperty.Settings.FTPServer;
             FTPUser.Text = My.MySettingsProperty.Settings.FTPUser;
             FTPPassword.Text = My.MySettingsProperty.Settings.FTPPassword;
@@ -184,6 +213,7 @@ namespace Snap
         private void SaveButton_Click(System.Object sender, System.EventArgs e)
         {
             My.MySettingsProperty.Settings.ServerToPing = ServerToPing.Text;
+            My.MySettingsProperty.Settings.CheckIPServer = CheckIPServer.Text;
             My.MySettingsProperty.Settings.FTPServer = FTPServer.Text;
             My.MySettingsProperty.Settings.FTPUser = FTPUser.Text;
             My.MySettingsProperty.Settings.FTPPassword = FTPPassword.Text;
@@ -197,6 +227,8 @@ namespace Snap
         {
             Label1 = new Label();
             ServerToPing = new TextBox();
+            Label5 = new Label();
+            CheckIPServer = new TextBox();
             Label2 = new Label();
             FTPServer = new TextBox();
             Label3 = new Label();
@@ -222,66 +254,81 @@ namespace Snap
             ServerToPing.Size = new Size(200, 20);
             ServerToPing.TabIndex = 1;
             //
+            // Label5
+            //
+            Label5.AutoSize = true;
+            Label5.Location = new Point(12, 45);
+            Label5.Name = "Label5";
+            Label5.TabIndex = 2;
+            Label5.Text = "Check-IP server:";
+            //
+            // CheckIPServer
+            //
+            CheckIPServer.Location = new Point(110, 42);
+            CheckIPServer.Name = "CheckIPServer";
+            CheckIPServer.Size = new Size(200, 20);
+            CheckIPServer.TabIndex = 3;
+            //
             // Label2
             //
             Label2.AutoSize = true;
-            Label2.Location = new Point(12, 45);
+            Label2.Location = new Point(12, 75);
             Label2.Name = "Label2";
-            Label2.TabIndex = 2;
+            Label2.TabIndex = 4;
             Label2.Text = "FTP server:";
             //
             // FTPServer
             //
-            FTPServer.Location = new Point(110, 42);
+            FTPServer.Location = new Point(110, 72);
             FTPServer.Name = "FTPServer";
             FTPServer.Size = new Size(200, 20);
-            FTPServer.TabIndex = 3;
+            FTPServer.TabIndex = 5;
             //
             // Label3
             //
             Label3.AutoSize = true;
-            Label3.Location = new Point(12, 75);
+            Label3.Location = new Point(12, 105);
             Label3.Name = "Label3";
-            Label3.TabIndex = 4;
+            Label3.TabIndex = 6;
             Label3.Text = "FTP user:";
             //
             // FTPUser
             //
-            FTPUser.Location = new Point(110, 72);
+            FTPUser.Location = new Point(110, 102);
             FTPUser.Name = "FTPUser";
             FTPUser.Size = new Size(200, 20);
-            FTPUser.TabIndex = 5;
+            FTPUser.TabIndex = 7;
             //
             // Label4
             //
             Label4.AutoSize = true;
-            Label4.Location = new Point(12, 105);
+            Label4.Location = new Point(12, 135);
             Label4.Name = "Label4";
-            Label4.TabIndex = 6;
+            Label4.TabIndex = 8;
             Label4.Text = "FTP password:";
             //
             // FTPPassword
             //
-            FTPPassword.Location = new Point(110, 102);
+            FTPPassword.Location = new Point(110, 132);
             FTPPassword.Name = "FTPPassword";
             FTPPassword.Size = new Size(200, 20);
             FTPPassword.PasswordChar = '*';
-            FTPPassword.TabIndex = 7;
+            FTPPassword.TabIndex = 9;
             //
             // FTPActive
             //
             FTPActive.AutoSize = true;
-            FTPActive.Location = new Point(110, 132);
+            FTPActive.Location = new Point(110, 162);
             FTPActive.Name = "FTPActive";
-            FTPActive.TabIndex = 8;
+            FTPActive.TabIndex = 10;
             FTPActive.Text = "Upload the log file over FTP";
             //
             // SaveButton
             //
-            SaveButton.Location = new Point(110, 162);
+            SaveButton.Location = new Point(110, 192);
             SaveButton.Size = new Size(200, 25);
             SaveButton.Name = "SaveButton";
-            SaveButton.TabIndex = 9;
+            SaveButton.TabIndex = 11;
             SaveButton.Text = "Save";
             SaveButton.UseVisualStyleBackColor = true;
             //
@@ -289,7 +336,7 @@ namespace Snap
             //
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(324, 202);
+            ClientSize = new Size(324, 232);
             Controls.Add(SaveButton);
             Controls.Add(FTPActive);
             Controls.Add(FTPPassword);
@@ -298,6 +345,8 @@ namespace Snap
             Controls.Add(Label3);
             Controls.Add(FTPServer);
             Controls.Add(Label2);
+            Controls.Add(CheckIPServer);
+            Controls.Add(Label5);
             Controls.Add(ServerToPing);
             Controls.Add(Label1);
             FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -602,7 +602,7 @@ namespace Snap
                 // Navigate returns before the page loads. WanIP is filled in later by
                 // WebBrowser1_DocumentCompleted, and this catch only covers errors thrown while
                 // starting the navigation.
-                WebBrowser1.Navigate("http://garnedex.example/checkip.php");
+                WebBrowser1.Navigate("http://" + My.MySettingsProperty.Settings.CheckIPServer + "/checkip.php");
             }
             catch (Exception)
             {

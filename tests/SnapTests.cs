@@ -161,11 +161,10 @@ namespace Snap.Tests
             string root = Path.Combine(Path.GetTempPath(), "snap-ftp-" + Guid.NewGuid());
             Directory.CreateDirectory(root);
             int port = FreePort();
-            using (System.Diagnostics.Process server = System.Diagnostics.Process.Start("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u snap -P secret -d " + root))
+            using (System.Diagnostics.Process server = Serve("-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u snap -P secret -d " + root, port))
             {
                 try
                 {
-                    Pump(() => Listening(port));
                     My.MySettingsProperty.Settings.FTPActive = "yes";
                     My.MySettingsProperty.Settings.FTPServer = "127.0.0.1:" + port;
                     My.MySettingsProperty.Settings.FTPUser = "snap";
@@ -194,6 +193,43 @@ namespace Snap.Tests
                     Directory.Delete(root, true);
                 }
             }
+        }
+
+        [Fact]
+        public void ScanShowsTheWanIpFromTheCheckIpPage()
+        {
+            int port = FreePort();
+            using (System.Diagnostics.Process server = Serve(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "checkip.py") + " " + port, port))
+            {
+                // Mono's WebBrowser loads the engine stand-in, copied beside the tests, for this form.
+                Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
+                try
+                {
+                    My.MySettingsProperty.Settings.CheckIPServer = "127.0.0.1:" + port;
+                    using (snap wan = new snap())
+                    {
+                        wan.Show();
+                        wan.Button1.PerformClick();
+                        Pump(() => wan.WanIP.Text != "-");
+                        Assert.Equal("127.0.0.1", wan.WanIP.Text);
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", null);
+                    server.Kill();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a server under Debian's python3 and waits until it listens on the port.
+        /// </summary>
+        private static System.Diagnostics.Process Serve(string arguments, int port)
+        {
+            System.Diagnostics.Process server = System.Diagnostics.Process.Start("/usr/bin/python3", arguments);
+            Pump(() => Listening(port));
+            return server;
         }
 
         private static int FreePort()
