@@ -108,7 +108,7 @@ namespace Snap.Tests
         {
             form.Button1.PerformClick();
             Assert.NotEmpty(form.ListBox1.Items);
-            Assert.DoesNotContain("lo [", form.ListBox1.Items.Cast<string>().First());
+            Assert.DoesNotContain(form.ListBox1.Items.Cast<string>(), item => item.StartsWith("lo ["));
             Assert.StartsWith("Host Name: " + System.Net.Dns.GetHostName(), form.LocalIP.Text);
             Assert.StartsWith("Received packages after: 00:00:", form.PingTime.Text);
 
