@@ -564,9 +564,11 @@ namespace Snap
                         My.MyProject.Computer.FileSystem.DeleteFile(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\snap-log.txt");
                         Interaction.MsgBox("Log file uploaded successfully", MsgBoxStyle.Information, "Task done");
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        Interaction.MsgBox("Upload failed! Either you can't connect to FTP Server or your login in invalid.", MsgBoxStyle.Critical, "Warning");
+                        // The exception's message is shown too, since the staging file may fail to
+                        // be written before the server is ever reached.
+                        Interaction.MsgBox("Upload failed! Either you can't connect to FTP Server or your login in invalid.\r\n" + ex.Message, MsgBoxStyle.Critical, "Warning");
                     }
                 }
             }

@@ -172,8 +172,8 @@ namespace Snap.Tests
                     form.Button1.PerformClick();
 
                     My.MySettingsProperty.Settings.FTPPassword = "wrong";
-                    Assert.Equal(new[] { "Warning: Upload failed! Either you can't connect to FTP Server or your login in invalid." },
-                        Answer(() => form.Button2.PerformClick(), "Yes", "OK").Skip(1));
+                    Assert.StartsWith("Warning: Upload failed! Either you can't connect to FTP Server or your login in invalid.\r\n",
+                        Answer(() => form.Button2.PerformClick(), "Yes", "OK").Skip(1).Single());
                     Assert.True(File.Exists(local));
                     Assert.False(File.Exists(Path.Combine(root, "snap-log.txt")));
                     File.Delete(local);
