@@ -142,13 +142,15 @@ namespace Snap.Tests
         [Fact]
         public void SaveWritesTheReportToTheChosenFile()
         {
-            string path = Path.Combine(Path.GetTempPath(), "snap-report-" + Guid.NewGuid() + ".txt");
+            // A folder of its own keeps Mono's dialog from listing, and hanging on, a crowded temp folder.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "snap-report-" + Guid.NewGuid())).FullName;
+            string path = Path.Combine(folder, "report.txt");
             form.Button1.PerformClick();
             form.SaveLogFileDialog.FileName = path;
             Answer(() => form.Button2.PerformClick(), "Save");
 
             string report = File.ReadAllText(path);
-            File.Delete(path);
+            Directory.Delete(folder, true);
             Assert.StartsWith("SNAP Scanning-result from ", report);
             Assert.Contains(form.LocalIP.Text, report);
             Assert.Contains((string)form.ListBox1.Items[0], report);
