@@ -543,7 +543,6 @@ namespace Snap
                 {
                     try
                     {
-                        System.Net.WebClient request = new System.Net.WebClient();
                         string items = "";
                         foreach (object item in ListBox1.Items)
                             items = items + "\r\n" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(item);
