@@ -527,7 +527,7 @@ namespace Snap
                     // Each entry is prefixed with CRLF, so the list begins on a new line under the
                     // header. With no adapters listed, items stays empty and the section is blank.
                     foreach (object item in ListBox1.Items)
-                        items = items + "\r\n" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(item);
+                        items = items + "\r\n" + item;
 
                     // WriteAllText replaces any existing file at the chosen path. The report holds
                     // whatever the labels show now, so saving before a scan writes the "-"
@@ -545,7 +545,7 @@ namespace Snap
                     {
                         string items = "";
                         foreach (object item in ListBox1.Items)
-                            items = items + "\r\n" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(item);
+                            items = items + "\r\n" + item;
 
                         // This text matches the locally saved report, so both paths produce the
                         // same layout. A change to one string has to be repeated in the other.
@@ -587,7 +587,7 @@ namespace Snap
                 // physical one. The single & evaluates both comparisons, which is harmless since
                 // neither has side effects.
                 if (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback & adapter.NetworkInterfaceType != NetworkInterfaceType.Tunnel)
-                    ListBox1.Items.Add(adapter.Name.ToString() + " [" + adapter.GetPhysicalAddress().ToString() + "]");
+                    ListBox1.Items.Add(adapter.Name + " [" + adapter.GetPhysicalAddress().ToString() + "]");
             }
 
             //get local ipadress
