@@ -42,7 +42,7 @@ namespace Snap
         /// </summary>
         public snap()
         {
-            Load += new EventHandler(Form1_Load);
+            Load += new EventHandler(snap_Load);
             InitializeComponent();
         }
 
@@ -276,7 +276,7 @@ namespace Snap
             set
             {
 	            // The Tick handler follows whichever Timer is stored here. Replacing the timer
-	            // moves the handler but does not start the new one; only Form1_Load calls Start.
+	            // moves the handler but does not start the new one; only snap_Load calls Start.
 	            EventHandler eventHandler = connection_monitor_Tick;
 	            if (_connection_monitor != null)
 	            {
@@ -490,7 +490,7 @@ namespace Snap
             System.Diagnostics.Process.Start("www.garnedex.example");
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void snap_Load(object sender, EventArgs e)
         {
             // The interval is in milliseconds, so the online label is refreshed once per second. A
             // WinForms Timer ticks on the UI thread, so the handler may touch labels directly.
